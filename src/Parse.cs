@@ -154,8 +154,9 @@ namespace Parser_v2._0
         /// <summary>
         /// Runs one country job for the country whose link text contains name: it builds a headless
         /// driver, collects the city and place names, and writes them through ExcelInput(geoTags,
-        /// name). Each step's catch shows a message and closes the driver, and the method then
-        /// continues with the next step.
+        /// name). If the driver does not start, or the index or the country cannot be opened, the
+        /// catch shows a message, closes the driver and ends the job; the later steps' catches show a
+        /// message, close the driver and continue with the next step.
         /// </summary>
         public void ParseSomeCountries(string name, Form1 form)
         {
@@ -186,7 +187,9 @@ namespace Parser_v2._0
                 System.Windows.Forms.MessageBox.Show("Возникли неполадки с подключением!");
                 Console.WriteLine(ex);
                 GC.Collect();
-                driver.Close();
+                // Новый драйвер не создан: в поле null или драйвер прошлого запуска, уже закрытый
+                driver?.Quit();
+                return;
             }
 
 
@@ -211,13 +214,15 @@ namespace Parser_v2._0
                 Console.WriteLine("Элемент не найден");
                 GC.Collect();
                 driver.Close();
+                return;
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show("Возникли неполадки с переходом на страницу {0}", countriesUrl);
+                System.Windows.Forms.MessageBox.Show("Возникли неполадки с переходом на страницу " + countriesUrl);
                 Console.WriteLine("Не переходит на главную страницу с локациями!{0}", ex);
                 GC.Collect();
                 driver.Close();
+                return;
             }
 
             #region Выбор страны
@@ -232,8 +237,9 @@ namespace Parser_v2._0
             {
                 // contains(text(), name) clicks the first link in page order whose text includes
                 // name, so a name of "Ind" would click whichever of "India" or "Indonesia" comes
-                // first; name is placed inside the single quotes of the XPath expression.
-                driver.FindElement(By.XPath("//a[contains(text(),'" + name + "')]")).Click();
+                // first; name goes into XPath's concat() with each apostrophe as a part of its own,
+                // so "Кот-д'Ивуар" is matched too.
+                driver.FindElement(By.XPath("//a[contains(text(),concat('" + name.Replace("'", "',\"'\",'") + "',''))]")).Click();
                 ltlMsg = "Кликаю на страну";
                 form.ClickBtn5();
 
@@ -244,7 +250,7 @@ namespace Parser_v2._0
                 Console.WriteLine("Элемент не найден");
                 GC.Collect();
                 driver.Close();
-
+                return;
             }
             catch (Exception ex)
             {
@@ -252,6 +258,7 @@ namespace Parser_v2._0
                 Console.WriteLine("Элемент не найден!", ex);
                 GC.Collect();
                 driver.Close();
+                return;
             }
             #endregion
 
@@ -437,8 +444,9 @@ namespace Parser_v2._0
         /// post links whose place equals a name returned by ExcelInput.ReadExcel(name). It then
         /// records each new account's name, bio, phone, email, website, place and hashtag, and
         /// exports everything through ExcelOut. Unlike ParseSomeCountries, it builds the driver
-        /// with default options. Any exception not handled inside reaches the outer catch, which
-        /// shows it and ends the run without the export and cleanup.
+        /// with default options. If the driver does not start, the run ends after a message. Any
+        /// exception not handled inside reaches the outer catch, which shows it and ends the run
+        /// without the export; the finally block empties the lists and quits the driver either way.
         /// </summary>
         public void GoParse(string name, List<string> hashList, Form1 form, int countScrollInt)
         {
@@ -458,7 +466,8 @@ namespace Parser_v2._0
                     System.Windows.Forms.MessageBox.Show("Возникли неполадки с подключением!");
                     Console.WriteLine(ex);
                     GC.Collect();
-                    driver.Quit();                 
+                    driver?.Quit();
+                    return;
                 }
 
                 bigMsg = "Драйвер подключен!\n Продолжаем...";
@@ -524,9 +533,10 @@ namespace Parser_v2._0
                     foreach (string result1 in matchingLinks)
                     {
                         // Only hrefs containing a capital B pass, since the check is
-                        // case-sensitive. Links already stored in finallyFinallyDistinctList for
-                        // earlier hashtags are skipped, and count tracks how many links were kept.
-                        if (result1.Contains("B"))
+                        // case-sensitive; anchors without an href are null here and skipped. Links
+                        // already stored in finallyFinallyDistinctList for earlier hashtags are
+                        // skipped, and count tracks how many links were kept.
+                        if (result1 != null && result1.Contains("B"))
                         {
                             foreach (string final in finallyFinallyDistinctList)
                             {
@@ -771,8 +781,24 @@ namespace Parser_v2._0
                 ExcelOut excelOut = new ExcelOut(finallyFinallyDistinctList, nickList, textList, siteList, phones, emails, geoList,hashListEx);
                 excelOut.DisplayInExcel();
 
-                // Every shared list is emptied after the export so that a later call on this
-                // instance starts clean, including geoTags, which the next run refills.
+                bigMsg = "Готово!";
+                form.ClickBtn4();
+                form.PictureBox1_Not_Active();
+
+                ltlMsg = string.Empty;
+                form.ClickBtn5();
+                bigMsg = "";
+                form.ClickBtn4();
+            }
+            catch (Exception e)
+            {
+                // Shows the full exception text for any failure not handled by the inner catches.
+                System.Windows.Forms.MessageBox.Show(e.ToString());
+            }
+            finally
+            {
+                // Every shared list is emptied after the export, or after a failure, so that a later
+                // call on this instance starts clean, including geoTags, which the next run refills.
                 finallyFinallyDistinctList.Clear();
 
                 //Отчистка листов от данных GC
@@ -798,25 +824,10 @@ namespace Parser_v2._0
                 hashListEx.Clear();
                 photolinkDistinct.Clear();
 
-                bigMsg = "Готово!";
-                form.ClickBtn4();
-                form.PictureBox1_Not_Active();
-
-                ltlMsg = string.Empty;
-                form.ClickBtn5();
-                bigMsg = "";
-                form.ClickBtn4();
-                
-
                 // Ends the browser session opened at the start of this run.
-                driver.Quit();
+                driver?.Quit();
                 GC.Collect();
                 #endregion
-            }
-            catch (Exception e)
-            {
-                // Shows the full exception text for any failure not handled by the inner catches.
-                System.Windows.Forms.MessageBox.Show(e.ToString());
             }
 
         }

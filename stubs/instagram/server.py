@@ -6,7 +6,8 @@ the classes and layout that Parse's XPaths look for:
   /explore/locations/            the countries, in batches behind a "vLP4P" div, one batch a click
   /explore/locations/<c>/        the cities of country number c, as links of class aMwHK
   /explore/locations/<c>/<t>/    the places of city number t, as aMwHK links, in batches as above
-  /explore/tags/<tag>/           links to the tag's posts; the next batch comes on a scroll to the bottom
+  /explore/tags/<tag>/           links to the tag's posts; the next batch comes on a scroll to the bottom;
+                                 beside them site links and an <a> button without href
   /p/<code>/                     a post: its author and its place (class O4GlU) when it has one
   /<login>/                      a profile: the bio in a span under div.-vDIg, the site in a.yLUwa
 
@@ -73,7 +74,7 @@ def page(data, path):
         return None
     if parts[:2] == ['explore', 'tags'] and len(parts) == 3 and parts[2] in data['tags']:
         posts = [link('/p/%s/' % code, code) for code in data['tags'][parts[2]]]
-        return '<h1>#%s</h1>%s %s' % (escape(parts[2]), link('/', 'Главная'), link('/explore/', 'Интересное')) \
+        return '<h1>#%s</h1>%s %s <a role="button">Подписаться</a>' % (escape(parts[2]), link('/', 'Главная'), link('/explore/', 'Интересное')) \
             + batched(posts, SCROLL_MORE)
     if len(parts) == 2 and parts[0] == 'p' and parts[1] in data['posts']:
         post = data['posts'][parts[1]]
