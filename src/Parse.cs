@@ -139,14 +139,14 @@ namespace Parser_v2._0
                 {
                     Console.WriteLine("Кнопка еще исчезла//TODO убрать ее!{0}");// Вывод сообщения что кнопка еще исчезла
 
-                    string js1 = (String)js.ExecuteScript("window.scrollTo(0, 0);");//Скрол вверх(страница собрана и обработана)
+                    js.ExecuteScript("window.scrollTo(0, 0);");//Скрол вверх(страница собрана и обработана)
                     break;
                 }
                 catch (StaleElementReferenceException)// Если кнопки не существует выполняется код снизу(скрол вверх)
                 {
 
                     Console.WriteLine("Кнопка еще исчезла//TODO убрать ее!{0}");// Вывод сообщения что кнопка еще исчезла
-                    string js1 = (String)js.ExecuteScript("window.scrollTo(0, 0);");//Скрол вверх(страница собрана и обработана)
+                    js.ExecuteScript("window.scrollTo(0, 0);");//Скрол вверх(страница собрана и обработана)
                     break;
                 }
             }
@@ -303,7 +303,7 @@ namespace Parser_v2._0
 
                     citiesNames.Add(city.Text);
                     citiesLinks.Add(city.GetAttribute("href").ToString());
-                    ltlMsg = (countMsg + "::Добавляю город");
+                    ltlMsg = countMsg + "::Добавляю город";
                     form.ClickBtn5();
                 }
             }
@@ -496,7 +496,7 @@ namespace Parser_v2._0
                     driver.Navigate().GoToUrl("https://www.instagram.com/explore/tags/" + hash + "/");
 
                     Thread.Sleep(10000);
-                    currentUrl = ("https://www.instagram.com/explore/tags/" + hash + "/").ToString();
+                    currentUrl = "https://www.instagram.com/explore/tags/" + hash + "/";
                     // matchingLinks is emptied per hashtag so the links of earlier tags are not
                     // filtered again.
                     matchingLinks.Clear();
@@ -521,7 +521,7 @@ namespace Parser_v2._0
                             matchingLinks.Add(link.GetAttribute("href"));
                         }
                         // Scrolls to the bottom and waits 3 s before the next read.
-                        string js1 = (String)js.ExecuteScript("window.scrollTo(0, document.body.scrollHeight);");
+                        js.ExecuteScript("window.scrollTo(0, document.body.scrollHeight);");
                         Console.WriteLine("CountScroll:{0}", countScroll);
                         Thread.Sleep(3000);
 
@@ -718,7 +718,6 @@ namespace Parser_v2._0
                                     phones.Add("NULL");
                                 else
                                     phones.Add(extrackPhone);
-                                extrackPhone = String.Empty;
 
 
                                 // Фильтр по почте
@@ -728,7 +727,6 @@ namespace Parser_v2._0
                                     emails.Add("NULL");
                                 else
                                     emails.Add(extrackMail);
-                                extrackMail = String.Empty;
                                
                             }
                             catch (NoSuchElementException)
