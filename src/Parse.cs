@@ -46,10 +46,10 @@ namespace Parser_v2._0
         private int progressCount = 0; 
 
         /// <summary>
-        /// citiesName keeps the live link elements, while citiesNames and citiesLinks receive their
-        /// text and href in the same loop, so index i in both refers to the same city.
+        /// cityElements keeps the live link elements, while citiesNames and citiesLinks receive
+        /// their text and href in the same loop, so index i in both refers to the same city.
         /// </summary>
-        private List<IWebElement> citiesName = new List<IWebElement>();
+        private List<IWebElement> cityElements = new List<IWebElement>();
         private List<string> citiesNames = new List<string>();
         private List<string> citiesLinks = new List<string>();
 
@@ -74,15 +74,15 @@ namespace Parser_v2._0
         private List<string> finalyList = new List<string>();
 
         /// <summary>
-        /// nickList, textList, siteList, phones, emails, geoList, hashListEx and
-        /// finallyFinallyDistinctList each grow by exactly one entry, real or "NULL", per visited
-        /// post that is not skipped, so the same index in all eight describes one account; nickList
-        /// also serves as the set of accounts already recorded.
+        /// nickList, textList, siteList, phones, emails, geoList, hashListEx and recordedPostLinks
+        /// each grow by exactly one entry, real or "NULL", per visited post that is not skipped, so
+        /// the same index in all eight describes one account; nickList also serves as the set of
+        /// accounts already recorded.
         /// </summary>
         private List<string> nickList = new List<string>();
         private List<string> textList = new List<string>();
         private List<string> siteList = new List<string>();
-        private List<string> finallyFinallyDistinctList = new List<string>();
+        private List<string> recordedPostLinks = new List<string>();
         private List<string> finallyFinallyDistinctLists = new List<string>();
         private List<string> phones = new List<string>();
         private List<string> emails = new List<string>();
@@ -99,10 +99,10 @@ namespace Parser_v2._0
         private int count;
         private int countMsg;
         private string currentUrl;
-        private string accName;
         /// <summary>
         /// accName is reused in turn for the account name, the bio text and the website text.
         /// </summary>
+        private string accName;
         private string accountLocation;
         private ExcelInput excel;
 
@@ -272,7 +272,7 @@ namespace Parser_v2._0
             {
                 // Only links of class aMwHK are taken as cities; the same selector is used below
                 // for the places on each city page.
-                citiesName = driver.FindElements(By.XPath("//a[@class='aMwHK']")).ToList();
+                cityElements = driver.FindElements(By.XPath("//a[@class='aMwHK']")).ToList();
                 ltlMsg = "Собираю ссылки на города";
                 form.ClickBtn5();
 
@@ -296,8 +296,8 @@ namespace Parser_v2._0
             {
                 // countMsg starts at the city count and drops before each message, so with 3
                 // cities ltlMsg shows 2, 1 and 0.
-                countMsg = citiesName.Count();
-                foreach (IWebElement city in citiesName)
+                countMsg = cityElements.Count();
+                foreach (IWebElement city in cityElements)
                 {
                     countMsg--;
 
@@ -428,7 +428,7 @@ namespace Parser_v2._0
             // including GoParse, starts empty; driver.Quit then ends the browser session.
             citiesNames.Clear();
             citiesLinks.Clear();
-            citiesName.Clear();
+            cityElements.Clear();
             locationsNames.Clear();
 
             form.PictureBox1_Not_Active();
@@ -530,17 +530,17 @@ namespace Parser_v2._0
 
                     //Фильтрация
                     //Проверка на совпадения B в ссылке
-                    foreach (string result1 in matchingLinks)
+                    foreach (string href in matchingLinks)
                     {
                         // Only hrefs containing a capital B pass, since the check is
                         // case-sensitive; anchors without an href are null here and skipped. Links
-                        // already stored in finallyFinallyDistinctList for earlier hashtags are
-                        // skipped, and count tracks how many links were kept.
-                        if (result1 != null && result1.Contains("B"))
+                        // already stored in recordedPostLinks for earlier hashtags are skipped,
+                        // and count tracks how many links were kept.
+                        if (href != null && href.Contains("B"))
                         {
-                            foreach (string final in finallyFinallyDistinctList)
+                            foreach (string final in recordedPostLinks)
                             {
-                                if (result1 == final)
+                                if (href == final)
                                 {
                                     flagPhoto = true;
                                     break;
@@ -551,7 +551,7 @@ namespace Parser_v2._0
                                 flagPhoto = false;
                                 continue;
                             }
-                            photoLink.Add(result1);
+                            photoLink.Add(href);
 
                             count++;
                             Console.WriteLine(count);
@@ -689,7 +689,7 @@ namespace Parser_v2._0
 
                             // The post link and the account name are stored before accName is
                             // reused for the bio and website, so this order must stay.
-                            finallyFinallyDistinctList.Add(final);
+                            recordedPostLinks.Add(final);
                             nickList.Add(accName);
                             try
                             {
@@ -754,7 +754,7 @@ namespace Parser_v2._0
                         {
                             // All eight lists receive "NULL" together so that the indexes stay
                             // aligned.
-                            finallyFinallyDistinctList.Add("NULL");
+                            recordedPostLinks.Add("NULL");
                             textList.Add("NULL");
                             nickList.Add("NULL");
                             siteList.Add("NULL");
@@ -776,7 +776,7 @@ namespace Parser_v2._0
                 form.ClickBtn4();
                 // The eight lists are passed index-aligned, with one entry for each post visit
                 // that was not skipped.
-                ExcelOut excelOut = new ExcelOut(finallyFinallyDistinctList, nickList, textList, siteList, phones, emails, geoList,hashListEx);
+                ExcelOut excelOut = new ExcelOut(recordedPostLinks, nickList, textList, siteList, phones, emails, geoList,hashListEx);
                 excelOut.DisplayInExcel();
 
                 bigMsg = "Готово!";
@@ -797,11 +797,11 @@ namespace Parser_v2._0
             {
                 // Every shared list is emptied after the export, or after a failure, so that a later
                 // call on this instance starts clean, including geoTags, which the next run refills.
-                finallyFinallyDistinctList.Clear();
+                recordedPostLinks.Clear();
 
                 //Отчистка листов от данных GC
 
-                citiesName.Clear();
+                cityElements.Clear();
                 citiesNames.Clear();
                 citiesLinks.Clear();
                 finalyListDistinct.Clear();
