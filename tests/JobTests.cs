@@ -1,6 +1,6 @@
 /*
- * One test a job, each through the program's own classes as Form1 joins them, and for each browser
- * job a test of the failures that end it early. The browser jobs run against the stand-in site
+ * Tests of the start and of the two browser jobs, each through the program's own classes as Form1
+ * joins them, and for each browser job a test of the failures that end it early. The browser jobs run against the stand-in site
  * (stubs/setup.sh with stubs/instagram/sample.json) and write their workbooks in the Documents folder.
  */
 using System;
