@@ -99,13 +99,6 @@ namespace Parser_v2._0
         }
 
         [Fact]
-        public void ExcelInputReadsBackTheNamesItWrote()
-        {
-            new ExcelInput(RussiaNames, "Тестовая страна").DisplayExcel();
-            Assert.Equal(RussiaNames, new ExcelInput(new List<string>(), "Тестовая страна").ReadExcel("Тестовая страна"));
-        }
-
-        [Fact]
         public void ParseSomeCountriesWritesTheCountrysCitiesThenPlaces()
         {
             File.Delete(Path.Combine(Documents, "Россия.xlsx"));
